@@ -8,6 +8,8 @@ namespace dbAnalyst
     using System.IO;
 
     public delegate void CompareExtractEvent();
+    public delegate void UpdateUIStatisticsDelegate();
+    public delegate void UpdateUIStatusDelegate();
     public enum CompareStatusEnum { Pending, Executing, Succeeded, Error, Canceled }
 
     public class clsStructureComparison
