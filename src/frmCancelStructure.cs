@@ -39,7 +39,7 @@ namespace dbAnalyst {
 		// --------------------------------------------------------
 		private void Handle_UpdateUIStatistics() {
 			_filesRead++;
-			lblProgress.Text = string.Format("{0} of {1} files read, {2} tables & views found", _filesRead, _objStructureComparison.Files.Count, _objStructureComparison.Tables.Count);
+			lblProgress.Text = string.Format("{0} of {1} files read, {2} tables and views found", _filesRead, _objStructureComparison.Files.Count, _objStructureComparison.Tables.Count);
 			lblProgress.Refresh();
 		}
 

@@ -80,7 +80,7 @@ namespace dbAnalyst.Tests
             using (frmCancelStructure frm = new frmCancelStructure(done))
             {
                 frm.ShowDialog();
-                Assert.Equal("2 of 2 files read, 4 tables & views found", frm.Controls["lblProgress"].Text);
+                Assert.Equal("2 of 2 files read, 4 tables and views found", frm.Controls["lblProgress"].Text);
             }
             Assert.Equal(CompareStatusEnum.Succeeded, done.Status);
 
