@@ -110,7 +110,7 @@ namespace dbAnalyst
                     while (i < s.Length)
                     {
                         comment.Append(s[i]);
-                        if (i > 0 && s[i] == '/' && s[i - 1] == '*')
+                        if (comment.Length > 3 && s[i] == '/' && s[i - 1] == '*')
                         {
                             break;
                         }
@@ -152,6 +152,12 @@ namespace dbAnalyst
                     while (i < s.Length)
                     {
                         literal.Append(s[i]);
+                        if (s[i].Equals(d) && i < (s.Length - 1) && s[i + 1].Equals(d))
+                        {
+                            literal.Append(s[++i]);   // a doubled closing character is an escaped one
+                            i++;
+                            continue;
+                        }
                         if (s[i].Equals(d))
                         {
                             isClosed = true;
@@ -345,7 +351,7 @@ namespace dbAnalyst
                         )
                         )
                     {
-                        string comboToken = tokens[i] + " " + tokens[i + 1];
+                        string comboToken = tokens[i] + (Char.IsLetter(tokens[i][0]) ? " " : string.Empty) + tokens[i + 1];
                         rc.Add(comboToken);
                         i++;
                         continue;
