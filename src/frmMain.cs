@@ -124,7 +124,7 @@ namespace dbAnalyst {
 		public frmMain() {
 			InitializeComponent();
 
-			this.Text = "dbAnalyst(Text) 1.0";
+			this.Text = AppMain.AppTitle;
 			
 			_tmrClearStatusBar 			= new System.Windows.Forms.Timer();
 			_tmrClearStatusBar.Enabled	= false;
