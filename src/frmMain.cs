@@ -355,14 +355,14 @@ namespace dbAnalyst {
 			string strFilter = txtFilterColumn.Text.Trim();
 			bool boolFilter = strFilter.Length > 0;
 			bool boolResult;
-			Regex badr = null;
-			if (boolFilter) { badr = new Regex(strFilter, RegexOptions.IgnoreCase); } // regex will throw exception if invalid
+			Regex objRegex = null;
+			if (boolFilter) { objRegex = new Regex(strFilter, RegexOptions.IgnoreCase); } // regex will throw exception if invalid
 			
 			foreach (clsTable tbl in _objStructureComparison.Tables.Values) {
 				boolResult = true;
 				if (tbl.IsView && !chkColumnsIncludeViews.Checked) { boolResult = false;}
 				else if (!tbl.IsView && !chkColumnsIncludeTables.Checked) { boolResult = false;}
-				if (boolResult && boolFilter && !badr.Match(tbl.FullName).Success) { boolResult = false;}
+				if (boolResult && boolFilter && !objRegex.Match(tbl.FullName).Success) { boolResult = false;}
 				if (boolResult) {
 					if (!chkImportantDiffColumn.Checked // show all
 					     || tbl.IsImportantDifference(
