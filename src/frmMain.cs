@@ -237,9 +237,9 @@ namespace dbAnalyst {
 			psi.WindowStyle = ProcessWindowStyle.Normal;
 			psi.FileName = fileinfo.FullName;
 			
-			Process pArmRun = new Process();
-			pArmRun.StartInfo = psi;
-			pArmRun.Start();
+			Process proc = new Process();
+			proc.StartInfo = psi;
+			proc.Start();
 		}
 		
 		// --------------------------------------------------------
