@@ -453,8 +453,7 @@ namespace dbAnalyst {
 						objRow[5] = objColumn.MatchAnyMisalign;
 						for (int i = 0; i < _objStructureComparison.Files.Count; i++) {
 							if (!objColumn.Definition[i].Equals(string.Empty)) { 
-								int adj = (objColumn.Order[i]);
-								objRow[6 + i] = string.Format("[#{0}] {1}", adj.ToString(new string('0', objTable.Columns.Count.ToString().Length)), objColumn.Definition[i]);
+								objRow[6 + i] = string.Format("[#{0}] {1}", objColumn.Order[i].ToString(new string('0', objTable.Columns.Count.ToString().Length)), objColumn.Definition[i]);
 							}
 						}
 						objTable2.Rows.Add(objRow);

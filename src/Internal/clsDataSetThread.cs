@@ -35,7 +35,7 @@ namespace dbAnalyst
         // Entry Point for Thread
         private void Execute()
         {
-            bool isOpen = false; ;
+            bool isOpen = false;
             OleDbConnection conn=null;
             try
             {
