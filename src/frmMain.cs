@@ -356,7 +356,12 @@ namespace dbAnalyst {
 			bool boolFilter = strFilter.Length > 0;
 			bool boolResult;
 			Regex objRegex = null;
+			try {
 			if (boolFilter) { objRegex = new Regex(strFilter, RegexOptions.IgnoreCase); } // regex will throw exception if invalid
+			} catch (ArgumentException ex) { // typed but not applied with the filter button: list without the name filter
+				AppUtility.AppMessageBoxError(string.Format("Invalid Reqular Expression Pattern: {0}\n\n{1}", strFilter, ex.Message));
+				boolFilter = false;
+			}
 			
 			foreach (clsTable tbl in _objStructureComparison.Tables.Values) {
 				boolResult = true;

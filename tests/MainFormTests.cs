@@ -124,6 +124,9 @@ namespace dbAnalyst.Tests
                 app.Click("btnFilterColumn");
                 Assert.StartsWith("Invalid Reqular Expression Pattern: (\n\n", app.Dialogs.Last());
                 Assert.Equal(2, app.Rows("_dgvStructureResultsTables", 2).Count);
+                app.Find<CheckBox>("chkImptDiffColumnDataType").Checked = false; // a box reloads with the refused pattern still typed
+                Assert.Equal(4, app.Rows("_dgvStructureResultsTables", 2).Count);
+                Assert.Equal(2, app.Dialogs.Count(d => d.StartsWith("Invalid Reqular Expression Pattern: (\n\n")));
                 app.Click("btnFilterColumnClear");
                 Assert.Equal(4, app.Rows("_dgvStructureResultsTables", 2).Count);
             }
