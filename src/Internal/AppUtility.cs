@@ -73,8 +73,9 @@ namespace dbAnalyst
             proc.StartInfo.UseShellExecute = false;
             proc.StartInfo.FileName = ExeFileName;
             proc.StartInfo.WindowStyle = ProcessWindowStyle.Normal;
-            proc.StartInfo.RedirectStandardOutput = true;
+            proc.StartInfo.RedirectStandardOutput = false; // nothing reads the output: a full pipe would block the started program
             proc.Start();
+            proc.Dispose();
         }
         public static void StartProcess(string ExeFileName, string Arguments)
         {
@@ -83,8 +84,9 @@ namespace dbAnalyst
             proc.StartInfo.FileName = ExeFileName;
             proc.StartInfo.WindowStyle = ProcessWindowStyle.Normal;
             proc.StartInfo.Arguments = Arguments;
-            proc.StartInfo.RedirectStandardOutput = true;
+            proc.StartInfo.RedirectStandardOutput = false; // nothing reads the output: a full pipe would block the started program
             proc.Start();
+            proc.Dispose();
         }
 
         public static void CompareTextFiles(string leftFileName, string rightFileName)
